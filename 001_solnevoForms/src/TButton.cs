@@ -20,7 +20,8 @@ namespace solnevo.Forms
         public enum TImageTransparentColorMode
         {
             Auto,
-            Fixed
+            Fixed,
+            IgnoreTransparency
         }
 
         /// <summary>
@@ -580,7 +581,7 @@ namespace solnevo.Forms
                                 break;
                             // Bottom-aligned text stays, and the image goes above it, height plus
                             // spacing higher.
-                            case Proc.TVerticalTextAlign.Buttom:
+                            case Proc.TVerticalTextAlign.Bottom:
                                 pd.imgPoz.Y = (int)ArText.Y - ImHSpasing;
                                 break;
                         }
@@ -595,7 +596,7 @@ namespace solnevo.Forms
                                 dy = -pxImHSpacing;
                                 pd.imgPoz.Y = ArText.Y + ArText.Height - pxImHSpacing + ODLY;
                                 break;
-                            case Proc.TVerticalTextAlign.Buttom:
+                            case Proc.TVerticalTextAlign.Bottom:
                                 dy = -ImHSpasing;
                                 pd.imgPoz.Y = ArText.Y + ArText.Height - ImH;
                                 break;
@@ -670,7 +671,9 @@ namespace solnevo.Forms
                 }
 
                 // Only the exact key colour is dropped, because the low and high keys are equal.
-                ia.SetColorKey(kluczImg, kluczImg);
+                // IgnoreTransparency sets no key, so every pixel is drawn.
+                if (this.ImageTransparentColorMode != TImageTransparentColorMode.IgnoreTransparency)
+                    ia.SetColorKey(kluczImg, kluczImg);
 
                 // The image is offset by one pixel, so the one-pixel border drawn from MyRect does
                 // not cover its first row and column. The size uses the same DPI scaling as

@@ -1,4 +1,4 @@
-using solnevo.Proc;
+using static solnevo.Proc;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,9 +18,9 @@ namespace solnevo.Forms
             // bitmap exists at that moment; Caption is set first so later redraws never see a null
             // string.
             Caption = "";
-            VerticalTextAlign = TVerticalTextAlign.Srodek;
-            HorizontalTextAlign = THorizontalTextAlign.Lewo;
-            HorizontalTextLinesAlign = THorizontalTextAlign.Srodek;
+            VerticalTextAlign = TVerticalTextAlign.Center;
+            HorizontalTextAlign = THorizontalTextAlign.Left;
+            HorizontalTextLinesAlign = THorizontalTextAlign.Center;
             MarginH = 0;
             MarginV = 0;
             BackColor = Color.White;

@@ -303,9 +303,9 @@ namespace solnevo.Forms {
                 vs.LargeChange=items.Count;
                 offScreen=new Bitmap(ClientSize.Width-1,ClientSize.Height-2);
             }
-            // With no items, Maximum becomes -1, so DrawCount and the key handlers work with an
-            // empty range.
-            vs.Maximum=items.Count-1;
+            // With no items, Maximum stays 0 and DrawCount is 0: a Maximum of -1 would drag the
+            // scroll bar's Minimum and Value to -1 for good, and row -1 would be drawn.
+            vs.Maximum=Math.Max(items.Count-1,0);
         }
 
         protected override void OnPaint(PaintEventArgs e) {

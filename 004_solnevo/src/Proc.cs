@@ -197,7 +197,7 @@ namespace solnevo
             int MarginH,
             int MarginV,
             THorizontalTextAlign TextWyrH,
-            ref Rectangle blokRect)
+            out Rectangle blokRect)
         {
             // One rectangle per line. The first loop fills in only the sizes, and the second loop
             // fills in the positions.

@@ -277,6 +277,7 @@ namespace zaldaTro
       this.Text = "zaldaTro";
       this.Deactivate += new System.EventHandler(this.MainForm_Deactivate);
       this.Activated += new System.EventHandler(this.MainForm_Activated);
+      this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm_Closing);
       this.PanelBtn.ResumeLayout( false );
       this.PanelBiez.ResumeLayout( false );
       this.PanelLista.ResumeLayout( false );
