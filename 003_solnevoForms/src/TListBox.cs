@@ -231,6 +231,23 @@ namespace solnevo.Forms {
             base.OnClick(e);
         }
 
+        /// <summary>
+        /// The keys OnKeyDown handles are input keys here, so the arrows reach it instead of
+        /// moving the focus to another control.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData) {
+            switch (keyData) {
+                case Keys.Down:
+                case Keys.Up:
+                case Keys.PageDown:
+                case Keys.PageUp:
+                case Keys.Home:
+                case Keys.End:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
         protected override void OnKeyDown(KeyEventArgs e) {
             switch (e.KeyCode) {
                 case Keys.Down:

@@ -286,9 +286,9 @@ namespace solnevo
         //------------------------------------------------------------
         public static String PodajPlikProgramu()
         {
-            // CodeBase is the location of the assembly that contains this code, not necessarily
+            // Location is the path of the assembly that contains this code, not necessarily
             // the location of the starting program.
-            return Assembly.GetExecutingAssembly().GetName().CodeBase;
+            return Assembly.GetExecutingAssembly().Location;
         }
         //---------------------------------------------------------------
         public static void ZaladujAssemblies()

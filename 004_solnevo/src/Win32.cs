@@ -159,6 +159,7 @@ namespace solnevo
         /// Field order and types set the native layout that GetSystemPowerStatusEx2 fills in, so
         /// fields must not be reordered or retyped.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX2
         {
             public byte ACLineStatus;

@@ -104,7 +104,7 @@ namespace solnevo.Dialogs
 
 			{
 				// The number fields are set before the sliders and both are set explicitly,
-				// because OnValueRGBChanged copies nothing when no control has focus.
+				// because a slider copies nothing to its number field unless it has focus.
 				nR.Value = value.R;
 				nG.Value = value.G;
 				nB.Value = value.B;
@@ -273,17 +273,17 @@ namespace solnevo.Dialogs
 
 		public void OnValueRGBChanged(object sender, System.EventArgs e)
 		{
-			// Only the control that has focus pushes its value to its partner, so the number field
-			// and slider updating each other do not loop back. When no control has focus, as while
-			// SelectedColor is being set, nothing is copied and the swatch still reads the
-			// sliders.
-			if(nR.Focused)
+			// A number field pushes each change of its value to its slider, whether it holds the
+			// focus or not (its arrows can be clicked without focusing it, and a typed value is
+			// taken when the focus leaves). A slider pushes its value only while it has focus.
+			// The partner set to the same value raises no event, so the two do not loop back.
+			if(sender == nR)
 			        tbR.Value = (int)nR.Value;
 			else
-				if(nG.Focused)
+				if(sender == nG)
 			        tbG.Value = (int)nG.Value;
 			else
-					if(nB.Focused)
+					if(sender == nB)
 			        tbB.Value = (int)nB.Value;
 
 			else
