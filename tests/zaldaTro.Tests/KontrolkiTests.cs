@@ -16,20 +16,14 @@ namespace zaldaTro.Tests
   /// </summary>
   public class KontrolkiTests
   {
-    static void Wywolaj( Control c, string metoda, object arg )
-    {
-      c.GetType().GetMethod( metoda, BindingFlags.NonPublic | BindingFlags.Instance, null,
-        new[] { arg.GetType() }, null ).Invoke( c, new[] { arg } );
-    }
-
     static Bitmap Rysuj( Control c )
     {
       Bitmap b = new Bitmap( c.Width, c.Height );
       using ( Graphics g = Graphics.FromImage( b ) )
       {
         PaintEventArgs pe = new PaintEventArgs( g, new Rectangle( 0, 0, c.Width, c.Height ) );
-        Wywolaj( c, "OnPaintBackground", pe );
-        Wywolaj( c, "OnPaint", pe );
+        Pomoc.Wywolaj( c, "OnPaintBackground", pe );
+        Pomoc.Wywolaj( c, "OnPaint", pe );
       }
       return b;
     }
@@ -94,12 +88,12 @@ namespace zaldaTro.Tests
       Assert.Equal( Color.Green.ToArgb(), bmp.GetPixel( 0, 0 ).ToArgb() );
       Assert.Equal( 2, Linie( bmp, Color.Black ) );
 
-      Wywolaj( b, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
+      Pomoc.Wywolaj( b, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
       bmp = Rysuj( b );
       Assert.Equal( Color.Black.ToArgb(), bmp.GetPixel( 3, 3 ).ToArgb() );
       Assert.Equal( 2, Linie( bmp, Color.Yellow ) );
 
-      Wywolaj( b, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
+      Pomoc.Wywolaj( b, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, 5, 5, 0 ) );
       b.Enabled = false;
       bmp = Rysuj( b );
       Assert.Equal( Color.Blue.ToArgb(), bmp.GetPixel( 3, 3 ).ToArgb() );
@@ -237,7 +231,7 @@ namespace zaldaTro.Tests
         Assert.True( vs.Visible );
         Assert.Equal( new[] { 0, 1, 2, 3, 4 }, wiersze.Distinct().OrderBy( i => i ) );
 
-        Wywolaj( lb, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 10, 45, 0 ) );
+        Pomoc.Wywolaj( lb, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 10, 45, 0 ) );
         Assert.Equal( 2, lb.SelectedIndex );
         Assert.Equal( 1, zmiany );
 

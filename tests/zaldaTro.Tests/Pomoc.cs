@@ -32,12 +32,20 @@ namespace zaldaTro.Tests
     }
 
     /// <summary>
+    /// Calls a control's protected handler, such as OnMouseDown, with its event arguments.
+    /// </summary>
+    public static void Wywolaj( Control c, string metoda, object arg )
+    {
+      c.GetType().GetMethod( metoda, BindingFlags.NonPublic | BindingFlags.Instance, null,
+        new[] { arg.GetType() }, null ).Invoke( c, new[] { arg } );
+    }
+
+    /// <summary>
     /// Raises the control's protected OnClick, as a tap does.
     /// </summary>
     public static void Klik( Control c )
     {
-      typeof(Control).GetMethod( "OnClick", BindingFlags.NonPublic | BindingFlags.Instance )
-        .Invoke( c, new object[] { EventArgs.Empty } );
+      Wywolaj( c, "OnClick", EventArgs.Empty );
     }
 
     /// <summary>

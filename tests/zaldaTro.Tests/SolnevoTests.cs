@@ -36,9 +36,8 @@ namespace zaldaTro.Tests
       {
         // Column 2, row 2 of the 8x6 grid, laid out column by column: swatch 14.
         int szer = f.Width / 8, wys = f.Height / 6;
-        typeof(Control).GetMethod( "OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance )
-          .Invoke( Kontrolka( f, "pbKolory" ), new object[] {
-            new MouseEventArgs( MouseButtons.Left, 1, 2 * szer + szer / 2, 2 * wys + wys / 2, 0 ) } );
+        Pomoc.Wywolaj( Kontrolka( f, "pbKolory" ), "OnMouseDown",
+          new MouseEventArgs( MouseButtons.Left, 1, 2 * szer + szer / 2, 2 * wys + wys / 2, 0 ) );
       } );
       Assert.True( TColorDialog.Show( ref k ) );
       Assert.Equal( Color.FromArgb( 0, 128, 255 ).ToArgb(), k.ToArgb() );
