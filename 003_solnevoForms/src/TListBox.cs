@@ -308,7 +308,6 @@ namespace solnevo.Forms {
             // The scroll bar appears only when there are more items than whole rows. Its
             // LargeChange is then the visible row count, and DrawCount relies on that value.
             if (items.Count>s) {
-                vs.Visible=true;
                 vs.LargeChange=s;
                 // The off-screen image is rebuilt on every resize and is narrower by the scroll
                 // bar width when the bar is shown. A client area of one pixel or less in either
@@ -316,13 +315,15 @@ namespace solnevo.Forms {
                 offScreen=new Bitmap(ClientSize.Width-Scroll_Width-1,ClientSize.Height-2);
             }
             else {
-                vs.Visible=false;
                 vs.LargeChange=items.Count;
                 offScreen=new Bitmap(ClientSize.Width-1,ClientSize.Height-2);
             }
             // With no items, Maximum stays 0 and DrawCount is 0: a Maximum of -1 would drag the
             // scroll bar's Minimum and Value to -1 for good, and row -1 would be drawn.
             vs.Maximum=Math.Max(items.Count-1,0);
+            // Shown or hidden last: showing or hiding it can paint the list at once, and that
+            // paint must already see the new range.
+            vs.Visible=items.Count>s;
         }
 
         protected override void OnPaint(PaintEventArgs e) {

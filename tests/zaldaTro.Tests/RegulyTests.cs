@@ -71,6 +71,16 @@ namespace zaldaTro.Tests
         Pomoc.Czekaj( 50 );
         Assert.Contains( 0, wiersze );
         Assert.All( wiersze, i => Assert.Equal( 0, i ) );
+        // More rows than fit, so the scroll bar shows, then an emptied list.
+        for ( int i = 0; i < 30; i++ )
+          lb.Items.Add( i.ToString() );
+        lb.Odswiez();
+        Pomoc.Czekaj( 50 );
+        lb.Items.Clear();
+        wiersze.Clear();
+        lb.Odswiez();
+        Pomoc.Czekaj( 50 );
+        Assert.Empty( wiersze );
       }
       finally
       {
