@@ -212,6 +212,7 @@ namespace solnevo.Forms {
         }
 
         protected void EnsureVisible(int index) {
+            if (index<0 || index>=items.Count) return;
             if (index<vs.Value) {
                 vs.Value=index;
                 Refresh();

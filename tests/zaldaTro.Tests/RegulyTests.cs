@@ -81,6 +81,16 @@ namespace zaldaTro.Tests
         lb.Odswiez();
         Pomoc.Czekaj( 50 );
         Assert.Empty( wiersze );
+        // Keys on the empty list, then a tap below the last of two rows and Up, scroll nothing.
+        foreach ( Keys k in new[] { Keys.End, Keys.Home, Keys.Down } )
+          Pomoc.Wywolaj( lb, "OnKeyDown", new KeyEventArgs( k ) );
+        Pomoc.Czekaj( 50 );
+        Assert.Empty( wiersze );
+        lb.Items.Add( "a" );
+        lb.Items.Add( "b" );
+        lb.Odswiez();
+        Pomoc.Wywolaj( lb, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 10, 150, 0 ) );
+        Pomoc.Wywolaj( lb, "OnKeyDown", new KeyEventArgs( Keys.Up ) );
       }
       finally
       {
