@@ -625,6 +625,7 @@ namespace solnevo.Forms
                     pd.TextRect[i].Y = pd.TextRect[i].Y + dy;
                 }
             }
+            gr.Dispose();
         }
 
         private void BMP_Odmaluj(Bitmap bmp, TPaintData pd)
@@ -646,12 +647,13 @@ namespace solnevo.Forms
                 {
                     gr.DrawString(FLinie[i], this.Font, brsFore, pd.TextRect[i].X, pd.TextRect[i].Y);
                 }
+                brsFore.Dispose();
             }
 
             if (pd.img != null)
             {
                 // This draws from a Bitmap copy of pd.img, so GetPixel can be used on any Image
-                // type. The copy is disposed after drawing.
+                // type. The copy and the image attributes are disposed after drawing.
                 Bitmap ima = new Bitmap(pd.img);
 
 
@@ -684,11 +686,14 @@ namespace solnevo.Forms
                 gr.DrawImage(ima, r, 0, 0, pd.img.Width, pd.img.Height, GraphicsUnit.Pixel, ia);
 
                 ima.Dispose();
+                ia.Dispose();
             }
 
             //obwódka
             if (this.BorderWidth > 0)
-                gr.DrawRectangle(new Pen(pd.PenColor, this.BorderWidth), MyRect());
+                using (Pen pioro = new Pen(pd.PenColor, this.BorderWidth))
+                    gr.DrawRectangle(pioro, MyRect());
+            gr.Dispose();
         }
         #endregion ----------------------------------------------------------  RYSOWANIE
 
