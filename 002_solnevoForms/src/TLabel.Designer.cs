@@ -17,6 +17,10 @@ namespace solnevo.Forms
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				BMP_Usun();
+			}
 			base.Dispose(disposing);
 		}
 

@@ -105,8 +105,8 @@ namespace solnevo.Forms
             }
             //rozdziel tekst główny
             List<string> ListaLini = Proc.RozdzielTekst(Caption.Replace("\\n", "\n"), "\n", true);
-            // Each redraw creates a Graphics, a brush and possibly a pen without disposing them,
-            // and all rendering goes into Fbmp rather than the screen.
+            // Each redraw creates a Graphics, a brush and possibly a pen and disposes them at the
+            // end; all rendering goes into Fbmp rather than the screen.
             Graphics g = Graphics.FromImage(Fbmp);
             g.Clear(BackColor_);
             // Width - 1 and Height - 1 keep the right and bottom border edges inside the bitmap; a
@@ -123,10 +123,13 @@ namespace solnevo.Forms
             {
                 g.DrawString(ListaLini[n], Font, Pedzel, LiniePunkty[n].X, LiniePunkty[n].Y);
             }
+            Pedzel.Dispose();
             if (BorderWidth > 0) //naryujj lub nie obramowanko
             {
-                g.DrawRectangle(new Pen(BorderColor_, BorderWidth), RegionEtykiety); //obramowanie
+                using (Pen Pioro = new Pen(BorderColor_, BorderWidth))
+                    g.DrawRectangle(Pioro, RegionEtykiety); //obramowanie
             }
+            g.Dispose();
         }// BMP_Narysuj()
 
 
