@@ -34,9 +34,11 @@ namespace zaldaTro.Tests
       Color k = Color.Black;
       Pomoc.Odpowiedz( f =>
       {
-        // Column 2, row 2 of the 8x6 grid, laid out column by column: swatch 14.
-        int szer = f.Width / 8, wys = f.Height / 6;
-        Pomoc.Wywolaj( Kontrolka( f, "pbKolory" ), "OnMouseDown",
+        // Column 2, row 2 of the 8x6 grid over the swatch area, laid out column by column:
+        // swatch 14.
+        Control pb = Kontrolka( f, "pbKolory" );
+        int szer = pb.Width / 8, wys = pb.Height / 6;
+        Pomoc.Wywolaj( pb, "OnMouseDown",
           new MouseEventArgs( MouseButtons.Left, 1, 2 * szer + szer / 2, 2 * wys + wys / 2, 0 ) );
       } );
       Assert.True( TColorDialog.Show( ref k ) );

@@ -178,11 +178,12 @@ namespace solnevo.Dialogs
 
 		public void BMP_OdswiezRecty()
 		{			
-			// Cell size comes from the form's size, not the picture box, and integer division
-			// drops the remainder; for a 240-pixel width that gives 30-pixel columns, and any
-			// leftover strip on the right or bottom belongs to no swatch.
-			int szer = this.Width / IleCol;
-			int wys = this.Height / IleRow;
+			// Cell size comes from the form's client area, which the docked picture box fills (it
+			// does not exist yet on the first call), and integer division drops the remainder;
+			// for a 240-pixel width that gives 30-pixel columns, and any leftover strip on the
+			// right or bottom belongs to no swatch.
+			int szer = this.ClientSize.Width / IleCol;
+			int wys = this.ClientSize.Height / IleRow;
 
 			for(int x=0; x<IleCol; x++)
 				for(int y=0; y<IleRow; y++)
@@ -236,7 +237,9 @@ namespace solnevo.Dialogs
 			Graphics gr = Graphics.FromImage(bmp);
 			gr.Clear(Color.White);
 			for(int i=0; i<rItems.Length; i++)
-				gr.FillRectangle(new SolidBrush(tblKolory[i]), rItems[i]);
+				using(SolidBrush pedzel = new SolidBrush(tblKolory[i]))
+					gr.FillRectangle(pedzel, rItems[i]);
+			gr.Dispose();
 
 			e.Graphics.DrawImage(bmp, 0, 0);
 			bmp.Dispose();
@@ -246,7 +249,7 @@ namespace solnevo.Dialogs
 		private void pbKolory_Resize(object sender, System.EventArgs e)
 		{
 			BMP_OdswiezRecty();			
-			this.Invalidate();
+			this.Invalidate(true);
 		}
 
 		private void miAnuluj_Click(object sender, System.EventArgs e)
