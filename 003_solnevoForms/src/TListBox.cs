@@ -135,10 +135,11 @@ namespace solnevo.Forms {
                 return base.Font;
             }
             set {
-                // Only repaints. The row height in ihFontSize mode is not re-measured when the
-                // font changes.
+                // In ihFontSize mode the row height is measured again from the new font, then the
+                // layout is re-run and the list repainted.
                 base.Font=value;
-                Refresh();
+                OdswiezItemHeight();
+                Odswiez();
             }
         }
 
@@ -191,9 +192,9 @@ namespace solnevo.Forms {
 
         protected override void OnMouseDown(MouseEventArgs e) {
             // Integer division maps the click to a row: with FItemHeight 20 and vs.Value 5, a
-            // click at Y 47 selects row 5 + 2 = 7. The result is not clamped, so a click below the
-            // last row can select an index past items.Count - 1.
-            SelectedIndex=vs.Value+e.Y/FItemHeight;
+            // click at Y 47 selects row 5 + 2 = 7. A click below the last row selects the last row,
+            // and on an empty list nothing (-1).
+            SelectedIndex=Math.Min(vs.Value+e.Y/FItemHeight,items.Count-1);
             Refresh();
             base.OnMouseDown(e);
         }
@@ -306,13 +307,18 @@ namespace solnevo.Forms {
             // of zero this division throws.
             s=ClientSize.Height / FItemHeight;
             vs.Bounds=new Rectangle(ClientSize.Width-Scroll_Width,0,Scroll_Width,ClientSize.Height);
+            // The off-screen image is rebuilt on every resize, so the previous one is released.
+            if (offScreen!=null) {
+                offScreen.Dispose();
+                offScreen=null;
+            }
             // The scroll bar appears only when there are more items than whole rows. Its
             // LargeChange is then the visible row count, and DrawCount relies on that value.
             if (items.Count>s) {
                 vs.LargeChange=s;
-                // The off-screen image is rebuilt on every resize and is narrower by the scroll
-                // bar width when the bar is shown. A client area of one pixel or less in either
-                // direction gives a non-positive size, and Bitmap rejects that.
+                // The new image is narrower by the scroll bar width when the bar is shown. A
+                // client area of one pixel or less in either direction gives a non-positive size,
+                // and Bitmap rejects that.
                 offScreen=new Bitmap(ClientSize.Width-Scroll_Width-1,ClientSize.Height-2);
             }
             else {
@@ -335,7 +341,7 @@ namespace solnevo.Forms {
             bool Selected;
             gg=System.Drawing.Graphics.FromImage(OffScreen);
             // Clears the whole image first, so rows the callback leaves undrawn show BackColor.
-            gg.FillRectangle(new SolidBrush(this.BackColor),ClientRectangle);
+            using (SolidBrush tlo=new SolidBrush(this.BackColor)) gg.FillRectangle(tlo,ClientRectangle);
             for (int Index=VScrollBar.Value;Index<VScrollBar.Value+DrawCount;Index++) {
                 Selected=(Index==SelectedIndex);
                 R=new Rectangle(1,y+1,base.ClientSize.Width-(VScrollBar.Visible ? VScrollBar.Width : 2),FItemHeight);
@@ -346,7 +352,7 @@ namespace solnevo.Forms {
             }
             // The image is drawn at offset 1,1, inside the one-pixel black border drawn next.
             e.Graphics.DrawImage(OffScreen,1,1);
-            e.Graphics.DrawRectangle(new Pen(Color.Black),0,0,base.ClientSize.Width-1,base.ClientSize.Height-1);
+            e.Graphics.DrawRectangle(Pens.Black,0,0,base.ClientSize.Width-1,base.ClientSize.Height-1);
             gg.Dispose();
         }
 

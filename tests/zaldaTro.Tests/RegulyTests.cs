@@ -90,7 +90,36 @@ namespace zaldaTro.Tests
         lb.Items.Add( "b" );
         lb.Odswiez();
         Pomoc.Wywolaj( lb, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, 10, 150, 0 ) );
+        Assert.Equal( 1, lb.SelectedIndex );
         Pomoc.Wywolaj( lb, "OnKeyDown", new KeyEventArgs( Keys.Up ) );
+      }
+      finally
+      {
+        f.Dispose();
+      }
+    }
+
+    [Fact]
+    public void ListaMierzyWierszeNowejCzcionki()
+    {
+      Form f = new Form();
+      TListBox lb = new TListBox();
+      lb.Dock = DockStyle.Fill;
+      f.Controls.Add( lb );
+      List<int> wysokosci = new List<int>();
+      lb.OnDrawItem += delegate( object o, System.Drawing.Graphics g, System.Drawing.Rectangle r, int i, bool z ) { wysokosci.Add( r.Height ); };
+      lb.Items.Add( "a" );
+      f.Show();
+      try
+      {
+        lb.Odswiez();
+        Pomoc.Czekaj( 50 );
+        int przed = wysokosci[0];
+        wysokosci.Clear();
+        lb.Font = new System.Drawing.Font( lb.Font.FontFamily, lb.Font.Size * 3 );
+        Pomoc.Czekaj( 50 );
+        Assert.All( wysokosci, h => Assert.True( h > przed * 2, h + " / " + przed ) );
+        Assert.NotEmpty( wysokosci );
       }
       finally
       {
