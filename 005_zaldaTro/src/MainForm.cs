@@ -281,9 +281,10 @@ namespace zaldaTro
       rw = Proc.WyrownajTekst( g, st, this.lbLista.Font, Rect,
                               Proc.THorizontalTextAlign.Left, Proc.TVerticalTextAlign.Center,
                               2, 2);
-      g.DrawString( st, this.lbLista.Font,
-             new SolidBrush( lbLista.ForeColor ),
-             rw.X, rw.Y );
+      using ( SolidBrush pedzel = new SolidBrush( lbLista.ForeColor ) )
+        g.DrawString( st, this.lbLista.Font,
+               pedzel,
+               rw.X, rw.Y );
     }
   }
 }
