@@ -80,11 +80,11 @@ namespace solnevo
         }
         //---------------------------------------------------------------
         /// <summary>
-        /// wyrbwnuje blok tekstów w obszarze
+        /// wyrównuje blok tekstów w obszarze
         /// </summary>
         /// <param name="g">grafika</param>
-        /// <param name="TextWidth">szerokoœæ tekstu</param>
-        /// <param name="TextHeight">wysokoœæ tekstu</param>
+        /// <param name="TextWidth">szerokość tekstu</param>
+        /// <param name="TextHeight">wysokość tekstu</param>
         /// <param name="font">font</param>
         /// <param name="rect">obszar wyrównania</param>
         /// <param name="TextWyrH">wyrównanie poziome</param>
@@ -174,7 +174,7 @@ namespace solnevo
         }
         //---------------------------------------------------------------
         /// <summary>
-        /// wyrbwnuje blok tekstów w obszarze
+        /// wyrównuje blok tekstów w obszarze
         /// </summary>
         /// <param name="g">grafika</param>
         /// <param name="tekst">tablica tekstów</param>
@@ -226,8 +226,8 @@ namespace solnevo
                     , BlokWyrH, BlokWyrV
                     , MarginH, MarginV);
 
-            //czytaj wyrównany obszar bloku  wyrównany obszar bloku
-            Rectangle wyrRect = new Rectangle(blokRect.X, blokRect.Y, blokRect.Width, blokRect.Height);
+            //wyrównany obszar bloku
+            Rectangle wyrRect = blokRect;
 
             int dy;
             for (kal = 0; kal < tekst.Length; kal++)
@@ -327,8 +327,8 @@ namespace solnevo
             // text is returned as it is.
             if (co.Length < 1) return tekst;
             // Adds whole copies of co, so with a filler longer than one character the result can
-            // exceed dlugosc. Padding "7" to length 4 with "ab" gives "ab7ab7"? No: it gives
-            // "ababab7" when prepending, because each pass adds two characters.
+            // exceed dlugosc: padding "7" to length 4 with "ab" at the start gives "abab7",
+            // because each pass adds two characters.
             while (tekst.Length < dlugosc)
             {
                 if (NaPoczatku) tekst = co + tekst;
@@ -420,7 +420,7 @@ namespace solnevo
         //---------------------------------------------------------------
         public static double StrToExtDef(string Tekst, double dfWart)
         {
-            //sprawdz znak dziesiêtny
+            //sprawdz znak dziesiętny
             String txt;
 
             // Any parse failure, including a null text or a DecimalSeparator that was never set,
@@ -487,7 +487,7 @@ namespace solnevo
             Wart -= WartMin;
             WartMax -= WartMin;
 
-            res = (double)Wart / (double)WartMax * (double)(ZakMax - ZakMin) + ZakMin;
+            res = Wart / WartMax * (ZakMax - ZakMin) + ZakMin;
             return res;
         }
 
@@ -549,14 +549,12 @@ namespace solnevo
         //---------------------------------------------------------------
         public static uint ForcePower()
         {
-            // Passes the same value as SystemPowerStates.On, forced.
-            return (Win32.SetSystemPowerState(IntPtr.Zero, 0x00010000, Win32.POWER_FORCE));
+            return (Win32.SetSystemPowerState(IntPtr.Zero, (uint)Win32.SystemPowerStates.On, Win32.POWER_FORCE));
         }
         //---------------------------------------------------------------
         public static uint SoftReset()
         {
-            // Passes the same value as SystemPowerStates.Reset, forced.
-            return (Win32.SetSystemPowerState(IntPtr.Zero, 8388608, Win32.POWER_FORCE));
+            return (Win32.SetSystemPowerState(IntPtr.Zero, (uint)Win32.SystemPowerStates.Reset, Win32.POWER_FORCE));
         }
         //---------------------------------------------------------------
 
