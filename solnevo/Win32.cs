@@ -190,8 +190,8 @@ namespace solnevo
         {
             // The API returns the number of bytes it copied. The call counts as successful only
             // when it filled the whole structure.
-            return 0 == (int)(GetSystemPowerStatusEx2(sps,
-                (uint)Marshal.SizeOf(sps), false) - Marshal.SizeOf(sps));
+            return GetSystemPowerStatusEx2(sps,
+                (uint)Marshal.SizeOf(sps), false) == Marshal.SizeOf(sps);
         }
 
         public static bool pf_FullScreen(IntPtr hwndRequester, bool FullScreen)

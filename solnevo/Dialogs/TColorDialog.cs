@@ -261,7 +261,7 @@ namespace solnevo.Dialogs
 		{
 			// The preview takes its colour only from the sliders, so SelectedColor returns the
 			// slider values, not the number fields.
-			PanelRGB_Kolor.BackColor = Color.FromArgb((int)tbR.Value, (int)tbG.Value, (int)tbB.Value);
+			PanelRGB_Kolor.BackColor = Color.FromArgb(tbR.Value, tbG.Value, tbB.Value);
 		}
 
 		private void miTryb_Click(object sender, System.EventArgs e)
