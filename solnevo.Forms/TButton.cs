@@ -470,9 +470,9 @@ namespace solnevo.Forms
             BMP_Odmaluj(bmp, pd);
 
             // The using block disposes the bitmap after it is copied to the screen.
-            using (var exibit = bmp)
+            using (bmp)
             {
-                e.Graphics.DrawImage((Image)exibit, 0, 0);
+                e.Graphics.DrawImage(bmp, 0, 0);
             }
         }
 
@@ -483,7 +483,7 @@ namespace solnevo.Forms
             Graphics gr = Graphics.FromImage(bmp);
 
             int ilTekstow = FLinie.Count;
-            bool toCzyMaTeskt = ilTekstow > 0;
+            bool czyMaTekst = ilTekstow > 0;
 
             Rectangle RectNiezalez = MyRect();
 
@@ -503,7 +503,7 @@ namespace solnevo.Forms
                 int SpacingX = this.ImageSpacing;
                 int SpacingY = this.ImageSpacing;
                 //jeżeli nie ma napisu, to nie ma potrzeby robić odstepów
-                if (!toCzyMaTeskt)
+                if (!czyMaTekst)
                 {
                     SpacingX = 0;
                     SpacingY = 0;
@@ -511,20 +511,20 @@ namespace solnevo.Forms
 
                 // Image size is scaled from 96 DPI, the same as spacing. At 144 DPI the factor is
                 // 1.5, so a 32x32 image takes 48x48 pixels and a spacing of 4 becomes 6.
-                int ImW = (int)(((double)pd.img.Width) * pd.scFactorX);
-                int ImH = (int)(((double)pd.img.Height) * pd.scFactorY);
+                int ImW = (int)(pd.img.Width * pd.scFactorX);
+                int ImH = (int)(pd.img.Height * pd.scFactorY);
 
-                int ODLX = (int)(((double)SpacingX) * pd.scFactorX);
-                int ODLY = (int)(((double)SpacingY) * pd.scFactorY);
+                int ODLX = (int)(SpacingX * pd.scFactorX);
+                int ODLY = (int)(SpacingY * pd.scFactorY);
 
-                int ImWSpasing = ImW + ODLX;
-                int ImHSpasing = ImH + ODLY;
+                int ImWSpacing = ImW + ODLX;
+                int ImHSpacing = ImH + ODLY;
 
                 // Half of image plus spacing. The text block and the image share the centre. With
-                // ImW 48 and ODLX 6, ImWSpasing is 54, so the text moves 27 right and the image
+                // ImW 48 and ODLX 6, ImWSpacing is 54, so the text moves 27 right and the image
                 // starts 27 left of the original text X.
-                int pxImWSpacing = ImWSpasing / 2;
-                int pxImHSpacing = ImHSpasing / 2;
+                int pxImWSpacing = ImWSpacing / 2;
+                int pxImHSpacing = ImHSpacing / 2;
 
                 switch (this.ImagePosition)
                 {
@@ -534,17 +534,17 @@ namespace solnevo.Forms
                             // Left-aligned text keeps its place for the image, and the lines move
                             // right by the full image width plus spacing.
                             case Proc.THorizontalTextAlign.Left:
-                                dx = ImWSpasing;
-                                pd.imgPoz.X = (int)ArText.X;
+                                dx = ImWSpacing;
+                                pd.imgPoz.X = ArText.X;
                                 break;
                             case Proc.THorizontalTextAlign.Center:
                                 dx = pxImWSpacing;
-                                pd.imgPoz.X = (int)(ArText.X - pxImWSpacing);
+                                pd.imgPoz.X = ArText.X - pxImWSpacing;
                                 break;
                             // Right-aligned text stays where it is, and the image goes before it
                             // at X minus image width minus spacing.
                             case Proc.THorizontalTextAlign.Right:
-                                pd.imgPoz.X = (int)ArText.X - ImWSpasing;
+                                pd.imgPoz.X = ArText.X - ImWSpacing;
                                 break;
                         }
                         break;
@@ -563,7 +563,7 @@ namespace solnevo.Forms
                             // The lines move left by image width plus spacing, and the image sits
                             // flush with the original right edge of the text block.
                             case Proc.THorizontalTextAlign.Right:
-                                dx = -ImWSpasing;
+                                dx = -ImWSpacing;
                                 pd.imgPoz.X = ArText.X + ArText.Width - ImW;
                                 break;
                         }
@@ -572,17 +572,17 @@ namespace solnevo.Forms
                         switch (this.VerticalTextAlign)
                         {
                             case Proc.TVerticalTextAlign.Top:
-                                dy = ImHSpasing;
-                                pd.imgPoz.Y = (int)ArText.Y;
+                                dy = ImHSpacing;
+                                pd.imgPoz.Y = ArText.Y;
                                 break;
                             case Proc.TVerticalTextAlign.Center:
                                 dy = pxImHSpacing;
-                                pd.imgPoz.Y = (int)(ArText.Y - pxImHSpacing);
+                                pd.imgPoz.Y = ArText.Y - pxImHSpacing;
                                 break;
                             // Bottom-aligned text stays, and the image goes above it, height plus
                             // spacing higher.
                             case Proc.TVerticalTextAlign.Bottom:
-                                pd.imgPoz.Y = (int)ArText.Y - ImHSpasing;
+                                pd.imgPoz.Y = ArText.Y - ImHSpacing;
                                 break;
                         }
                         break;
@@ -597,7 +597,7 @@ namespace solnevo.Forms
                                 pd.imgPoz.Y = ArText.Y + ArText.Height - pxImHSpacing + ODLY;
                                 break;
                             case Proc.TVerticalTextAlign.Bottom:
-                                dy = -ImHSpasing;
+                                dy = -ImHSpacing;
                                 pd.imgPoz.Y = ArText.Y + ArText.Height - ImH;
                                 break;
                         }
@@ -680,7 +680,7 @@ namespace solnevo.Forms
                 // The image is offset by one pixel, so the one-pixel border drawn from MyRect does
                 // not cover its first row and column. The size uses the same DPI scaling as
                 // BMP_Oblicz, so the image fills the space laid out for it.
-                Rectangle r = new Rectangle(pd.imgPoz.X + 1, pd.imgPoz.Y + 1, (int)(((double)pd.img.Width) * pd.scFactorX), (int)(((double)pd.img.Height) * pd.scFactorY));
+                Rectangle r = new Rectangle(pd.imgPoz.X + 1, pd.imgPoz.Y + 1, (int)(pd.img.Width * pd.scFactorX), (int)(pd.img.Height * pd.scFactorY));
 
                 // The full source image, in pixels, is stretched into the scaled target rectangle.
                 gr.DrawImage(ima, r, 0, 0, pd.img.Width, pd.img.Height, GraphicsUnit.Pixel, ia);
