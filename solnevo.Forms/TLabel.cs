@@ -2,7 +2,6 @@ using static solnevo.Proc;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace solnevo.Forms
@@ -116,7 +115,7 @@ namespace solnevo.Forms
             Rectangle[] LiniePunkty = Proc.WyrownajBlok(g, ListaLini.ToArray(), Font, RegionEtykiety,
                 HorizontalTextAlign, VerticalTextAlign, MarginH, MarginV, HorizontalTextLinesAlign, out RegionTekstu);
             SolidBrush Pedzel = new SolidBrush(ForeColor_);
-            int LiczbaLin = ListaLini.Count();
+            int LiczbaLin = ListaLini.Count;
             // LiniePunkty is assumed to hold one rectangle per line of ListaLini, indexed in the
             // same order.
             for (int n = 0; n < LiczbaLin; n++)

@@ -21,11 +21,11 @@ namespace solnevo.Forms {
         {
             this.SuspendLayout();
             // 
-            // TListBox2
+            // TListBox
             // 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.Name = "TListBox2";
+            this.Name = "TListBox";
             this.ResumeLayout(false);
 
         }
